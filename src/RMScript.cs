@@ -131,6 +131,7 @@ public partial class RMScript : RandomMap
     }
     public void TriggerEffect_ModifyUnit()
     {
+        AddTriggerEffect("Modify Unit");
     }
     public void TriggerEffect_ModifyProtounit(int playerID, string strUnit, ModifyProtoUnitFields field, float delta)
     {
@@ -160,7 +161,7 @@ public partial class RMScript : RandomMap
     }
     public void TriggerEffect_PlayerDestroyAllUnits(int playerID)
     {
-        AddTriggerEffect("Player Destroy All Buildings");
+        AddTriggerEffect("Player Destroy All Units");
         SetTriggerEffectParamInt("Player", playerID);
     }
     public void TriggerEffect_PlayerDestroyAllBuildings(int playerID)
@@ -355,6 +356,36 @@ public partial class RMScript : RandomMap
         SetTriggerEffectParamUnit("SrcObject", unitID);
         SetTriggerEffectParam("Filename", filename);
     }
+    public void TriggerEffect_ShowProtip(string strTip)
+    {
+        TriggerEffect_ShowProtip(strTip, "");
+    }
+    public void TriggerEffect_ShowProtip(string strTip, string strUnit)
+    {
+        AddTriggerEffect("Show Protip");
+        SetTriggerEffectParam("Protip", strTip);
+        SetTriggerEffectParam("ProtoUnit", strUnit);
+    }
+    public void TriggerCondition_UnitTypeSelected(string strUnit)
+    {
+        AddTriggerCondition("Unit Type Selected");
+        SetTriggerConditionParam("ProtoUnit", strUnit);
+    }
+    public void TriggerCondition_PlayerUnitCount(int playerID, string strUnit, string strOp, int count)
+    {
+        AddTriggerCondition("Player Unit Count");
+        SetTriggerConditionParamInt("PlayerID", playerID);
+        SetTriggerConditionParam("ProtoUnit", strUnit);
+        SetTriggerConditionParam("Op", strOp);
+        SetTriggerConditionParamInt("Count", count);
+    }
+    public void TriggerCondition_TechStatusEquals(int playerID, int techID, int status)
+    {
+        AddTriggerCondition("Tech Status Equals");
+        SetTriggerConditionParamInt("PlayerID", playerID);
+        SetTriggerConditionParamInt("TechID", techID);
+        SetTriggerConditionParamInt("Status", status);
+    }
 
     #region Main
     public override void Main()
@@ -486,6 +517,7 @@ public partial class RMScript : RandomMap
     }
 
     private int _gtCurrentTrackingIndex = 1001;
+    private int _gtCurrentPlayerTier = 0;
 
     /// <summary>
     /// Levels run from 20 to 40 in steps of 5, which gives five tiers: 20, 25, 30, 35 and 40.
@@ -494,6 +526,7 @@ public partial class RMScript : RandomMap
     private readonly string _gtPlayerTier = "GT_PlayerTier";
     private readonly int _gtStartingPlayerLevel = 20;
     private readonly int _gtLevelsPerTier = 5;
+    private readonly string _gtNuggetUnit = "Nugget";
 
     /// <summary>
     /// There is one entry per tier, so each nugget array must hold exactly five values, in the same
