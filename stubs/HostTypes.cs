@@ -14,15 +14,8 @@ public class Class
 
 public class ClassDistanceConstraint
 {
-    public string Name;
-    public Class Class;
-    public float Distance;
-
     public ClassDistanceConstraint(string strName, Class cls, float distance)
     {
-        Name = strName;
-        Class = cls;
-        Distance = distance;
     }
 }
 
