@@ -18,6 +18,7 @@ public class RMScriptTests
             script.Variables["playerLevel"] = strLevel;
         }
         script.Main();
+        File.Delete(strFile);
         return script;
     }
 
