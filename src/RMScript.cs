@@ -15,8 +15,7 @@ public partial class RMScript : RandomMap
     private int m_CurrentCTTriggerIndex = 1001;
     private int m_CurrentCHTriggerIndex = 1001;
     /// <summary>
-    /// Tech status 2 means active and 1 means obtainable. The triggers below use the raw numbers,
-    /// so they must match these.
+    /// Tech status 2 means active and 1 means obtainable.
     /// </summary>
     private int m_TechStatusActive = 2;
     private int m_TechStatusObtainable = 1;
@@ -482,12 +481,11 @@ public partial class RMScript : RandomMap
         // Gold across the four villages adds up to 150 + 150 + 150 + 100 = 550 for player 1.
         TriggerEffect_GrantResources(1, "gold", 150);
         // Only the first village unlocks the four hero upgrades, and it is also where the hero
-        // upgrade tip shows. The other villages grant gold only. The value 1 here is the same as
-        // m_TechStatusObtainable.
-        TriggerEffect_SetTechStatus(1, 1645, 1);
-        TriggerEffect_SetTechStatus(1, 1666, 1);
-        TriggerEffect_SetTechStatus(1, 1665, 1);
-        TriggerEffect_SetTechStatus(1, 1644, 1);
+        // upgrade tip shows. The other villages grant gold only.
+        TriggerEffect_SetTechStatus(1, 1645, m_TechStatusObtainable);
+        TriggerEffect_SetTechStatus(1, 1666, m_TechStatusObtainable);
+        TriggerEffect_SetTechStatus(1, 1665, m_TechStatusObtainable);
+        TriggerEffect_SetTechStatus(1, 1644, m_TechStatusObtainable);
         TriggerEffect_ShowProtip("TIP_B04_Hero_Upgrades");
 
         SwitchToTrigger(t2);
@@ -509,10 +507,10 @@ public partial class RMScript : RandomMap
         TriggerEffect_ShowProtip("TIP_B04_DemoEnd");
 
         CreateTrigger("_TRAINED_PROTIP", true, false, false, 4, false, true);
-        // Both upgrades must reach status 2 (m_TechStatusActive) before the abilities tip shows.
-        // One upgrade alone does not trigger it.
-        TriggerCondition_TechStatusEquals(1, 1665, 2);
-        TriggerCondition_TechStatusEquals(1, 1666, 2);
+        // Both upgrades must be active before the abilities tip shows. One upgrade alone does not
+        // trigger it.
+        TriggerCondition_TechStatusEquals(1, 1665, m_TechStatusActive);
+        TriggerCondition_TechStatusEquals(1, 1666, m_TechStatusActive);
         TriggerEffect_ShowProtip("TIP_B04_Abilities_Intro");
     }
 
